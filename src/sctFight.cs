@@ -1,6 +1,7 @@
 using System;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
+using Array = UnityScript.Lang.Array;
 using UnityEngine;
 
 /// <summary>

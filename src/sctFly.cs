@@ -87,6 +87,18 @@ public class sctFly : MonoBehaviour {
 		sintLevelCompleted = 0;
 		sintResurrectionsRequired = 0;
 		pausAudio = gameObject.GetComponent(typeof(AudioSource)) as AudioSource;
+		cam = gameObject.GetComponent(typeof(Camera)) as Camera;
+		// The blackout cube hangs just in front of the camera; without a collider it takes no part in
+		// the flier's collisions or its flares' look-ups. Its source plays the scene music.
+		pcubBlackout = GameObject.CreatePrimitive(PrimitiveType.Cube);
+		pcubBlackout.name = "Blackout";
+		Destroy(pcubBlackout.collider);
+		pcubBlackout.transform.position = this.transform.position + this.transform.forward * 0.5f;
+		pcubBlackout.transform.rotation = this.transform.rotation;
+		pcubBlackout.transform.parent = this.transform;
+		pcubBlackout.renderer.material.color = pclrBlackout;
+		pcubBlackout.renderer.enabled = false;
+		pausBlackout = pcubBlackout.AddComponent(typeof(AudioSource)) as AudioSource;
 		pstrWindName = "FlyWind";
 		pstrWindClip = "Audio/" + pstrWindName;
 		pstrCompass = " 330       340       350        0         10        20        30        40        50        60        70        80        90       100       110       120       130       140       150       160       170       180       190       200       210      220       230       240       250       260       270       280       290       300       310       320       330       340       350        0         10        20        30";
