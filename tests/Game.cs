@@ -1,0 +1,29 @@
+// Test helper: starts a scene the way the example does, drives it with the example's commands and
+// captures what the program prints. The engine is one per process, so tests run one at a time.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Game : IDisposable
+{
+	readonly TextWriter pOut = Console.Out;
+	protected readonly StringWriter Printed = new StringWriter();
+
+	protected Game() => Console.SetOut(Printed);
+	public void Dispose() => Console.SetOut(pOut);
+
+	protected static void Begin(string scene, int flyland = 0) => Host.Begin(scene, flyland);
+	protected static void Do(params string[] commands) { foreach (string c in commands) Host.Do(c); }
+	protected static GameObject Find(string name) => Engine.ActiveObjects.FirstOrDefault(g => g.name == name);
+	protected static T Get<T>(string name) where T : Component => Find(name).GetComponent<T>();
+	protected static string[] Drawn(string start) => GUI.Drawn.Select(l => l.TrimStart()).Where(l => l.StartsWith(start)).ToArray();
+
+	// A script's private field.
+	protected static T Field<T>(object script, string name) =>
+		(T)script.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(script);
+}
