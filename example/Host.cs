@@ -6,9 +6,11 @@ using UnityEngine;
 
 public static class Host
 {
-	// The scene starts and shows its first frame; the KongregateAPI object is made once and lives on.
+	// The scene starts, with the pointer at the centre, and shows its first frame; the KongregateAPI
+	// object is made once and lives on.
 	public static void Begin(string scene, int flyland)
 	{
+		Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
 		Scenes.Flyland = flyland;
 		Engine.Scenes = Scenes.Find;
 		Engine.Start(scene);
@@ -60,11 +62,21 @@ public static class Host
 		Input.Release(key);
 	}
 
-	// The GUI drawn in the last frame, every active object with its position (and its playing clip),
-	// then the ambient light and the fog.
+	// The GUI drawn in the last frame, every active object with its position (and its playing clip,
+	// its light and its look), then the ambient light and the fog.
 	public static string Show() => string.Join(Environment.NewLine, GUI.Drawn
-		.Concat(Engine.ActiveObjects.Select(g => "Object: " + g.name + " " + g.transform.position + Playing(g.GetComponent<AudioSource>())))
+		.Concat(Engine.ActiveObjects.Select(g => "Object: " + g.name + " " + g.transform.position
+			+ Playing(g.GetComponent<AudioSource>()) + Lit(g.GetComponent<Light>()) + Look(g.renderer)))
 		.Append("Ambient light " + RenderSettings.ambientLight + ", fog " + (RenderSettings.fog ? "on" : "off")));
 
 	static string Playing(AudioSource a) => a != null && a.isPlaying && a.clip != null ? ", playing " + a.clip.name + " at " + a.volume.ToString("0.###") : string.Empty;
+	static string Lit(Light l) => l == null ? string.Empty : ", light " + (l.enabled ? "on" : "off") + " with " + l.shadows + " shadows";
+
+	static string Look(Renderer r) =>
+		r == null ? string.Empty
+		: !r.enabled ? ", hidden"
+		: r.material == null ? ", no material"
+		: r.material.mainTexture != null ? ", texture " + r.material.mainTexture.name
+		: r.material.color.ToString() != Color.white.ToString() ? ", colour " + r.material.color
+		: string.Empty;
 }

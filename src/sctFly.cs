@@ -86,6 +86,7 @@ public class sctFly : MonoBehaviour {
 		pintWater = sintWater;
 		sintLevelCompleted = 0;
 		sintResurrectionsRequired = 0;
+		sstrFly = String.Empty;
 		pausAudio = gameObject.GetComponent(typeof(AudioSource)) as AudioSource;
 		cam = gameObject.GetComponent(typeof(Camera)) as Camera;
 		// The blackout cube hangs just in front of the camera; without a collider it takes no part in
@@ -204,7 +205,7 @@ public class sctFly : MonoBehaviour {
 				rigidbody.velocity = rigidbody.velocity * 0.95f;
 				if (rigidbody.velocity.magnitude < 1) rigidbody.velocity = Vector3.zero;
 				rigidbody.angularVelocity = rigidbody.angularVelocity * 0.95f;
-				if (rigidbody.velocity.magnitude < 1) rigidbody.velocity = Vector3.zero;
+				if (rigidbody.angularVelocity.magnitude < 1) rigidbody.angularVelocity = Vector3.zero;
 				if (rigidbody.velocity == Vector3.zero && rigidbody.angularVelocity == Vector3.zero) sbooEmergencyRecalibrate = false;
 				}
 

@@ -9,7 +9,7 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		static readonly HashSet<KeyCode> Held = new HashSet<KeyCode>(), Down = new HashSet<KeyCode>(), Up = new HashSet<KeyCode>(), Released = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> Held = new HashSet<KeyCode>(), Down = new HashSet<KeyCode>(), Up = new HashSet<KeyCode>();
 		static float pfltWheel;
 		static bool pbooReset;
 
@@ -19,7 +19,7 @@ namespace UnityEngine
 		// The host's part: a key or button goes down, is let go (seen by GetKeyUp on the next frame),
 		// and the wheel moves for a frame.
 		public static void Press(KeyCode key) { Held.Add(key); Down.Add(key); }
-		public static void Release(KeyCode key) { if (Held.Remove(key)) Released.Add(key); }
+		public static void Release(KeyCode key) { if (Held.Remove(key)) Up.Add(key); }
 		public static void Scroll(float notches) => pfltWheel = notches;
 		public static KeyCode Key(string name) => Enum.Parse<KeyCode>(name, true);
 
@@ -37,8 +37,6 @@ namespace UnityEngine
 		{
 			Down.Clear();
 			Up.Clear();
-			Up.UnionWith(Released);
-			Released.Clear();
 			pfltWheel = 0;
 			pbooReset = false;
 		}
@@ -46,9 +44,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			Held.Clear();
-			Released.Clear();
 			EndFrame();
-			Up.Clear();
 		}
 	}
 

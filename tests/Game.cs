@@ -14,7 +14,12 @@ public abstract class Game : IDisposable
 	readonly TextWriter pOut = Console.Out;
 	protected readonly StringWriter Printed = new StringWriter();
 
-	protected Game() => Console.SetOut(Printed);
+	// Each test starts with no preferences saved.
+	protected Game()
+	{
+		Console.SetOut(Printed);
+		File.Delete(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt"));
+	}
 	public void Dispose() => Console.SetOut(pOut);
 
 	protected static void Begin(string scene, int flyland = 0) => Host.Begin(scene, flyland);
