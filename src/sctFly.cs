@@ -51,7 +51,7 @@ public class sctFly : MonoBehaviour {
 	/// The labels repeat past 360 so that a 64-character window starting at any heading from 0 to
 	/// 359 stays inside the string.
 	/// </summary>
-	string pstrCompass = " 330       340       350        0         10        20        30        40        50        60        70        80        90       100       110       120       130       140       150       160       170       180       190       200       210      220       230       240       250       260       270       280       290       300       310       320       330       340       350        0         10        20        30";
+	string pstrCompass = " 330       340       350        0         10        20        30        40        50        60        70        80        90       100       110       120       130       140       150       160       170       180       190       200       210       220       230       240       250       260       270       280       290       300       310       320       330       340       350        0         10        20        30";
 	float pfltEndurable = 8;
 	float pfltLifeThreatening = 12;
 	float pfltFatal = 16;
@@ -102,7 +102,7 @@ public class sctFly : MonoBehaviour {
 		pausBlackout = pcubBlackout.AddComponent(typeof(AudioSource)) as AudioSource;
 		pstrWindName = "FlyWind";
 		pstrWindClip = "Audio/" + pstrWindName;
-		pstrCompass = " 330       340       350        0         10        20        30        40        50        60        70        80        90       100       110       120       130       140       150       160       170       180       190       200       210      220       230       240       250       260       270       280       290       300       310       320       330       340       350        0         10        20        30";
+		pstrCompass = " 330       340       350        0         10        20        30        40        50        60        70        80        90       100       110       120       130       140       150       160       170       180       190       200       210       220       230       240       250       260       270       280       290       300       310       320       330       340       350        0         10        20        30";
 		pfltEndurable = 8;
 		pfltLifeThreatening = 12;
 		pfltFatal = 16;

@@ -60,6 +60,9 @@ public class FlightTests : Game
 		Assert.Matches(@"Speed 128 Distance 40\d Position \(0\.0, 60\.0, -399\.\d\)$", info);
 		Assert.Equal('0', sctFly.sstrHeading[32]);
 		Assert.Equal(64, sctFly.sstrHeading.Length);
+		Flier.eulerAngles = new Vector3(0, 139.5f, 0);
+		Do("wait 1");
+		Assert.Equal("220", sctFly.sstrHeading.Substring(31, 3));
 		Begin("1");
 		Do("wait 5");
 		Assert.Empty(Drawn("Window:"));
