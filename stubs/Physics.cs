@@ -58,7 +58,7 @@ namespace UnityEngine
 		static HashSet<GameObject> Seen = new HashSet<GameObject>();
 
 		// One enabled collider an active object.
-		static List<Collider> Colliders() => Engine.Objects.Where(g => g.activeInHierarchy && !g.dead)
+		static List<Collider> Colliders() => Engine.ActiveObjects
 			.Select(g => (Collider)g.components.FirstOrDefault(c => c is Collider k && k.enabled && !c.destroyed)).Where(c => c != null).ToList();
 
 		internal static void Reset() { Touching.Clear(); Seen.Clear(); }
@@ -66,7 +66,7 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			float dt = Time.deltaTime;
-			foreach (Rigidbody rb in Engine.Objects.Where(g => g.activeInHierarchy && !g.dead).Select(g => g.rigidbody).Where(r => r != null).ToList())
+			foreach (Rigidbody rb in Engine.ActiveObjects.Select(g => g.rigidbody).Where(r => r != null).ToList())
 			{
 				if (!rb.isKinematic)
 				{

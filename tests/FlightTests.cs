@@ -26,8 +26,8 @@ public class FlightTests : Game
 
 	static void SetSpeed(float speed)
 	{
-		Fly.GetType().GetField("pfltSpeed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Fly, speed);
-		Fly.GetType().GetField("pfltSpeedTarget", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Fly, speed);
+		SetField(Fly, "pfltSpeed", speed);
+		SetField(Fly, "pfltSpeedTarget", speed);
 	}
 
 	[Fact]

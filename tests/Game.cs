@@ -29,6 +29,7 @@ public abstract class Game : IDisposable
 	protected static string[] Drawn(string start) => GUI.Drawn.Select(l => l.TrimStart()).Where(l => l.StartsWith(start)).ToArray();
 
 	// A script's private field.
-	protected static T Field<T>(object script, string name) =>
-		(T)script.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(script);
+	static FieldInfo Member(object script, string name) => script.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+	protected static T Field<T>(object script, string name) => (T)Member(script, name).GetValue(script);
+	protected static void SetField(object script, string name, object value) => Member(script, name).SetValue(script, value);
 }
