@@ -7,9 +7,11 @@ using UnityEngine;
 public static class Host
 {
 	// The scene starts, with the pointer at the centre, and shows its first frame; the KongregateAPI
-	// object is made once and lives on.
+	// object is made once and lives on, and runs after the other scripts, so that its Update sees
+	// what sctFly.LevelLoad publishes before the next flier's Start clears it.
 	public static void Begin(string scene, int flyland)
 	{
+		Engine.ScriptOrder[typeof(KongregateAPI)] = 100;
 		Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
 		Scenes.Flyland = flyland;
 		Engine.Scenes = Scenes.Find;

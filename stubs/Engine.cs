@@ -14,6 +14,9 @@ namespace UnityEngine
 	{
 		// The host's part: the builder of the scene of that name, or null where it has none.
 		public static Func<string, Action> Scenes;
+		// The host's part, as Unity's project setting for script execution order: a script type's
+		// place, lower first; a type not named here runs at 0, in the order its object was made.
+		public static readonly Dictionary<Type, int> ScriptOrder = new Dictionary<Type, int>();
 		public static bool Quitting;
 		internal static readonly List<GameObject> Objects = new List<GameObject>();
 		internal static readonly List<Object> Doomed = new List<Object>();
@@ -112,7 +115,7 @@ namespace UnityEngine
 		}
 
 		static List<MonoBehaviour> Scripts() => ActiveObjects.SelectMany(g => g.components.OfType<MonoBehaviour>())
-			.Where(b => b.enabled && !b.destroyed).ToList();
+			.Where(b => b.enabled && !b.destroyed).OrderBy(b => ScriptOrder.TryGetValue(b.GetType(), out int n) ? n : 0).ToList();
 
 		static void Each(string message)
 		{

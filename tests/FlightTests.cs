@@ -343,4 +343,17 @@ public class FlightTests : Game
 		Assert.Single(printed.Split('\n'), l => l.Trim() == "ExternalCall: kongregate.stats.submit(\"FlylandProtected\", 1)");
 		Assert.Single(printed.Split('\n'), l => l.Trim() == "ExternalCall: kongregate.stats.submit(\"Resurrections\", 0)");
 	}
+
+	// The kept portal object runs after the flier that a load makes, so a second level's end is sent too.
+	[Fact]
+	public void K1_EachDeathInALevelWithNoEnemiesIsSubmitted()
+	{
+		Begin("Greed");
+		Do("wait 5", "kong 12|Bo|t2");
+		sctFly.sbooGotcha = true;
+		Do("wait 5");
+		sctFly.sbooGotcha = true;
+		Do("wait 5");
+		Assert.Equal(2, Printed.ToString().Split('\n').Count(l => l.Trim() == "ExternalCall: kongregate.stats.submit(\"Resurrections\", 1)"));
+	}
 }
