@@ -251,11 +251,13 @@ public class sctSphereInstance : MonoBehaviour
 				if (pbooBurning3 == y)
 				{
 					pfltBurnTime3 -= Time.deltaTime;
-					// The texture swaps once, after the third burn has run 10 of its 20 seconds.
+					// The texture swaps once, after the third burn has run 10 of its 20 seconds; under IR
+					// there is no material, and the IR restore puts the burnt texture back.
 					if (!(pfltBurnTime3 >= 10f) && !pbooBurnt)
 					{
 						pbooBurnt = true;
-						((Component)this).renderer.material.mainTexture = (Texture)UnityEngine.Resources.Load("Texture/texK");
+						ptexOriginal = (Texture2D)UnityEngine.Resources.Load("Texture/texK");
+						if (((UnityEngine.Object)((Component)this).renderer.material) != null) ((Component)this).renderer.material.mainTexture = ptexOriginal;
 					}
 					if (!(pfltBurnTime3 > 0))
 					{
@@ -460,8 +462,8 @@ public class sctSphereInstance : MonoBehaviour
 		if (Mathf.Approximately(pfltSpeedTarget, pfltSpeed) == ao) pfltSpeed = pfltSpeedTarget;
 		controller.Move(y * pfltSpeed * Time.deltaTime);
 		bool z = ArrivalXYZ(vecTarget);
-		// Within 10 units of the target a new random target is chosen.
-		if (z == ao)
+		// Within 10 units of the target a new random target is chosen, until the sphere stops.
+		if (z == ao && pintDying < pintDeadStop)
 		{
 			a = TargetNew();
 		}

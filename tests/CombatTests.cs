@@ -175,15 +175,22 @@ public class CombatTests : Game
 	public void C5_AThriceFlaredSphereBurnsDownInStagesAndComesToRest()
 	{
 		Begin("1");
-		Do("wait 2");
+		Do("wait 60", "click right", "wait 15", "click right", "wait 2");
 		GameObject sphere = Spheres[0];
+		sctSphereInstance script = sphere.GetComponent<sctSphereInstance>();
+		Assert.Null(sphere.renderer.material);
 		sphere.SendMessage("Flared", null);
 		Assert.True(Find("Smoke trail(Clone)").particleEmitter.emit);
 		sphere.SendMessage("Flared", null);
 		Assert.True(Find("Small flames(Clone)").particleEmitter.emit);
 		sphere.SendMessage("Flared", null);
 		Assert.Same(sphere.transform, Find("Small explosion(Clone)").transform.parent);
-		Do("wait 505");
+		// It reaches its target while stopping, under IR as the burnt texture comes; back from IR it shows it.
+		Do("wait 1");
+		SetField(script, "pvecTarget", sphere.transform.position);
+		Do("wait 504");
+		Assert.Equal(0f, Field<float>(script, "pfltSpeedTarget"));
+		Do("click right", "wait 15", "click right", "wait 2");
 		Assert.Equal("texK", sphere.renderer.material.mainTexture.name);
 		Assert.Equal(2, sctFight.sintEnemyCount);
 		Do("wait 500");

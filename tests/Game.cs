@@ -14,9 +14,10 @@ public abstract class Game : IDisposable
 	readonly TextWriter pOut = Console.Out;
 	protected readonly StringWriter Printed = new StringWriter();
 
-	// Each test starts with no preferences saved.
+	// Each test starts with no preferences saved and with normal vision, as a new run does.
 	protected Game()
 	{
+		sctGUI.sintVisionSetting = 0;
 		Console.SetOut(Printed);
 		File.Delete(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt"));
 	}
