@@ -235,7 +235,7 @@ public class sctSphereInstance : MonoBehaviour
 					pfltBurnTime1 -= Time.deltaTime;
 					if (!(pfltBurnTime1 > 0))
 					{
-						ppcl1.particleEmitter.emit = false;
+						if (ppcl1 != null) ppcl1.particleEmitter.emit = false;
 						pbooBurning1 = false;
 					}
 				}
@@ -244,7 +244,7 @@ public class sctSphereInstance : MonoBehaviour
 					pfltBurnTime2 -= Time.deltaTime;
 					if (!(pfltBurnTime2 > 0))
 					{
-						ppcl2.particleEmitter.emit = false;
+						if (ppcl2 != null) ppcl2.particleEmitter.emit = false;
 						pbooBurning2 = false;
 					}
 				}
@@ -261,7 +261,7 @@ public class sctSphereInstance : MonoBehaviour
 					}
 					if (!(pfltBurnTime3 > 0))
 					{
-						ppcl3.particleEmitter.emit = false;
+						if (ppcl3 != null) ppcl3.particleEmitter.emit = false;
 						pbooBurning3 = false;
 						// Only the third burn ending advances the stage, from 2 to 3.
 						pintDying += 1;

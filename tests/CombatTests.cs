@@ -185,6 +185,10 @@ public class CombatTests : Game
 		Assert.True(Find("Small flames(Clone)").particleEmitter.emit);
 		sphere.SendMessage("Flared", null);
 		Assert.Same(sphere.transform, Find("Small explosion(Clone)").transform.parent);
+		// A sphere with no effects burns down alongside it.
+		sctSphereInstance bare = Spheres[1].GetComponent<sctSphereInstance>();
+		bare.pgobSmokeTrail = bare.pgobSmallFlames = bare.pgobSmallExplosion = null;
+		for (int i = 0; i < 3; i++) bare.Flared();
 		// It reaches its target while stopping, under IR as the burnt texture comes; back from IR it shows it.
 		Do("wait 1");
 		SetField(script, "pvecTarget", sphere.transform.position);
@@ -194,7 +198,7 @@ public class CombatTests : Game
 		Assert.Equal("texK", sphere.renderer.material.mainTexture.name);
 		Assert.Equal(2, sctFight.sintEnemyCount);
 		Do("wait 500");
-		Assert.Equal(1, sctFight.sintEnemyCount);
+		Assert.Equal(0, sctFight.sintEnemyCount);
 		Assert.Contains("Clip Explosion starts on Sphere", Printed.ToString());
 		Assert.False(sphere.rigidbody.isKinematic);
 		for (int i = 0; i < 1000 && sphere.GetComponent<sctSphereInstance>() != null; i++) Do("wait 1");
