@@ -34,9 +34,8 @@ public class sctFlare : MonoBehaviour {
 		if (flds.Length > 0 ) {
 			int0 = 0;
 			for (; int0 < flds.Length; int0++) {
-				// Substring(0,4) throws on any collider whose object name is shorter than four
-				// characters.
-				strLook = flds[int0].gameObject.name.Substring(0,4);
+				// Names shorter than four characters are taken whole.
+				strLook = flds[int0].gameObject.name.Substring(0,Mathf.Min(4,flds[int0].gameObject.name.Length));
 
 				if (strLook != null && strLook != String.Empty)
 				if (strLook != "Flie" && strLook != "Flar") {

@@ -324,8 +324,8 @@ public class sctFly : MonoBehaviour {
 
 	public virtual void OnCollisionEnter (Collision collision) {
 		string strCrashed;
-		// Only the first four characters pick the cause, so names shorter than that throw here.
-		strCrashed = collision.gameObject.name.Substring(0,4);
+		// Only the first four characters pick the cause; shorter names are taken whole.
+		strCrashed = collision.gameObject.name.Substring(0,Mathf.Min(4,collision.gameObject.name.Length));
 		if (pbooDead == false) {
 			switch (strCrashed) {
  				case "Base":

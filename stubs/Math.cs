@@ -171,6 +171,7 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) => Math.Abs(f);
 		public static int Abs(int i) => Math.Abs(i);
+		public static int Min(int a, int b) => Math.Min(a, b);
 		public static float Sign(float f) => f >= 0 ? 1 : -1;
 		public static float Round(float f) => (float)Math.Round(f);
 		// Equal within a small part of the larger value, so sums of small steps settle on their target.

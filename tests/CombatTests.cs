@@ -68,6 +68,7 @@ public class CombatTests : Game
 	[InlineData("Tank", true)]
 	[InlineData("Sphere", true)]
 	[InlineData("Rock", false)]
+	[InlineData("Elm", false)]
 	[InlineData("Flier", false)]
 	public void C1_FlaresStickToTheirTargetNamesOnly(string name, bool sticks)
 	{

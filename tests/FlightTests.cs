@@ -117,6 +117,7 @@ public class FlightTests : Game
 	[InlineData("Building", "A building", 1f)]
 	[InlineData("car_red", "Junk", 1f)]
 	[InlineData("Rock", "Rock", 1f)]
+	[InlineData("Elm", "Elm", 1f)]
 	[InlineData("Fireball", "Fireball", 0.16f)]
 	[InlineData("Torpedo", "Torpedo", 0.6f)]
 	[InlineData("Bullet", "Bullet", 1.6f)]
