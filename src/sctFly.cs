@@ -250,7 +250,7 @@ public class sctFly : MonoBehaviour {
 				if (pcubBlackout.renderer.enabled == false ) pcubBlackout.renderer.enabled = true; 
 				} else if (pcubBlackout.renderer.enabled == Wantit) pcubBlackout.renderer.enabled = false;
 
-			if (Input.GetKey(KeyCode.Mouse2)) {
+			if (Input.GetKeyDown(KeyCode.Mouse2)) {
 				Input.ResetInputAxes();
 				// A second middle click within half a second toggles the display and restores the
 				// speed saved by the first click, which had stopped the flier.

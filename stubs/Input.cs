@@ -25,6 +25,7 @@ namespace UnityEngine
 
 		public static bool GetKey(KeyCode key) => !pbooReset && Held.Contains(key);
 		public static bool GetKey(string name) => GetKey(Key(name));
+		public static bool GetKeyDown(KeyCode key) => !pbooReset && Down.Contains(key);
 		public static bool GetKeyUp(KeyCode key) => !pbooReset && Up.Contains(key);
 		public static bool GetButtonDown(string buttonName) => buttonName == "Fire2" && !pbooReset && Down.Contains(KeyCode.Mouse1);
 		public static float GetAxisRaw(string axisName) => axisName == "Mouse ScrollWheel" && !pbooReset ? pfltWheel : 0;

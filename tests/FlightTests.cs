@@ -70,6 +70,14 @@ public class FlightTests : Game
 		Toggle();
 		Assert.Empty(Drawn("Window:"));
 		Assert.Equal(32f, Field<float>(Fly, "pfltSpeedTarget"));
+		// A middle click held for a few frames is one click.
+		Do("wait 30");
+		Input.Press(KeyCode.Mouse2);
+		Do("wait 5");
+		Input.Release(KeyCode.Mouse2);
+		Do("wait 1");
+		Assert.Empty(Drawn("Window:"));
+		Assert.Equal(0f, Field<float>(Fly, "pfltSpeedTarget"));
 	}
 
 	[Fact]
