@@ -6,6 +6,7 @@ public class sctLight : MonoBehaviour {
 	static public float sfltLightIntensityDefault;
 	
 	private LightShadows pllsLightShadows;
+	private LightShadows pllsLightShadowsOriginal;
 	
 	private bool pbooNoShadow = false;
 	
@@ -25,7 +26,8 @@ public class sctLight : MonoBehaviour {
 		if ( light.shadows == LightShadows.None )
 			pbooNoShadow = true;
 		else {
-			// Disable initially.
+			// Disable initially; at 60 fps or more the light gets its own shadows back.
+			pllsLightShadowsOriginal = light.shadows;
 			light.shadows = LightShadows.None;
 			// Shadowed lights start at quality 2 and can only be lowered, never raised again.
 			pintShadowQualify = 2;
@@ -99,6 +101,8 @@ public class sctLight : MonoBehaviour {
 						pintShadowQualify = 1;
 						light.shadows = LightShadows.Hard;
 					}
+				} else if ( pintShadowQualify > 1 ) {
+					light.shadows = pllsLightShadowsOriginal;
 				}
 			}
 		}

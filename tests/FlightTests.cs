@@ -292,7 +292,9 @@ public class FlightTests : Game
 	{
 		Begin("1");
 		Light light = Get<Light>("Sunlight");
-		Do("wait 110");
+		Do("wait 1");
+		Assert.Equal(LightShadows.Soft, light.shadows);
+		Do("wait 109");
 		Assert.Equal(LightShadows.Hard, light.shadows);
 		Toggle();
 		Assert.Equal(LightShadows.None, light.shadows);
