@@ -41,7 +41,7 @@ public class sctFireball : MonoBehaviour
 			if (((Component)this).rigidbody.isKinematic == aq)
 			{
 				((Component)this).rigidbody.isKinematic = false;
-				((Component)this).rigidbody.velocity = Vector3.forward * (pfltFireballSpeed + pfltFireballSpeedAdd) * Time.deltaTime;
+				((Component)this).rigidbody.velocity = ((Component)this).transform.forward * (pfltFireballSpeed + pfltFireballSpeedAdd);
 			}
 			// Destroyed when the timer passes -5, i.e. 15 seconds after spawning with the default
 			// flight time.
