@@ -27,9 +27,8 @@ namespace UnityEngine
 		public static bool GetKey(string name) => GetKey(Key(name));
 		public static bool GetKeyDown(KeyCode key) => !pbooReset && Down.Contains(key);
 		public static bool GetKeyUp(KeyCode key) => !pbooReset && Up.Contains(key);
-		public static bool GetButtonDown(string buttonName) => buttonName == "Fire2" && !pbooReset && Down.Contains(KeyCode.Mouse1);
+		public static bool GetButtonDown(string buttonName) => buttonName == "Fire2" && GetKeyDown(KeyCode.Mouse1);
 		public static float GetAxisRaw(string axisName) => axisName == "Mouse ScrollWheel" && !pbooReset ? pfltWheel : 0;
-		internal static bool LeftDown => !pbooReset && Down.Contains(KeyCode.Mouse0);
 
 		// Drops all input for the rest of the frame.
 		public static void ResetInputAxes() => pbooReset = true;
@@ -77,7 +76,7 @@ namespace UnityEngine
 		{
 			Drawing.Add(pstrIndent + "Button: " + text);
 			Vector3 vecMouse = Input.mousePosition;
-			return Input.LeftDown && new Rect(position.x + pvc2Origin.x, position.y + pvc2Origin.y, position.width, position.height)
+			return Input.GetKeyDown(KeyCode.Mouse0) && new Rect(position.x + pvc2Origin.x, position.y + pvc2Origin.y, position.width, position.height)
 				.Contains(new Vector2(vecMouse.x, Screen.height - vecMouse.y));
 		}
 
