@@ -24,6 +24,7 @@ namespace UnityEngine
 		public static Vector3 forward => new Vector3(0, 0, 1);
 		public static Vector3 up => new Vector3(0, 1, 0);
 		public static Vector3 right => new Vector3(1, 0, 0);
+		public float this[int index] => index == 0 ? x : index == 1 ? y : z;
 		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);

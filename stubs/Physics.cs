@@ -126,12 +126,12 @@ namespace UnityEngine
 			foreach (Collider c in Colliders())
 			{
 				if (c.gameObject.layer == 2) continue;
+				Vector3 vecMin = c.min, vecMax = c.max;
 				float t0 = 0, t1 = float.PositiveInfinity;
 				bool booInside = true;
 				for (int k = 0; k < 3 && t0 <= t1; k++)
 				{
-					float o = k == 0 ? origin.x : k == 1 ? origin.y : origin.z, v = k == 0 ? d.x : k == 1 ? d.y : d.z;
-					float lo = k == 0 ? c.min.x : k == 1 ? c.min.y : c.min.z, hi = k == 0 ? c.max.x : k == 1 ? c.max.y : c.max.z;
+					float o = origin[k], v = d[k], lo = vecMin[k], hi = vecMax[k];
 					if (o < lo || o > hi) booInside = false;
 					if (v == 0) { if (o < lo || o > hi) t0 = float.PositiveInfinity; continue; }
 					float ta = (lo - o) / v, tb = (hi - o) / v;
