@@ -5,8 +5,6 @@ using Xunit;
 
 public class CombatTests : Game
 {
-	static Transform Flier => Find("Flier").transform;
-	static GameObject[] Spheres => Engine.ActiveObjects.Where(g => g.name == "Sphere").ToArray();
 	static string[] Textures = { "texB", "texC", "texG", "texGD", "texR", "texY" };
 
 	// A sphere held still (its controller off) at that point.

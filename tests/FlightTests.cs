@@ -6,7 +6,6 @@ using Xunit;
 public class FlightTests : Game
 {
 	static sctFly Fly => Get<sctFly>("Flier");
-	static Transform Flier => Find("Flier").transform;
 	static float Speed => Field<float>(Fly, "pfltSpeed");
 	static float Hurt => Field<Color>(Fly, "pclrBlackout").a;
 	static AudioSource Music => Get<AudioSource>("Blackout");
@@ -347,7 +346,7 @@ public class FlightTests : Game
 		Assert.Contains("ExternalEval: if(typeof(kongregateUnitySupport) != 'undefined')", Printed.ToString());
 		Do("kong 7|Ann|secret");
 		Assert.Equal("Ann", KongregateAPI.username);
-		foreach (GameObject sphere in Engine.ActiveObjects.Where(g => g.name == "Sphere")) sphere.SendMessage("DeadSuddenly", null);
+		foreach (GameObject sphere in Spheres) sphere.SendMessage("DeadSuddenly", null);
 		Assert.Equal(0, sctFight.sintEnemyCount);
 		Do("mouse 720 588", "click left", "wait 3");
 		string printed = Printed.ToString();

@@ -27,6 +27,8 @@ public abstract class Game : IDisposable
 	protected static void Do(params string[] commands) { foreach (string c in commands) Host.Do(c); }
 	protected static GameObject Find(string name) => Engine.ActiveObjects.FirstOrDefault(g => g.name == name);
 	protected static T Get<T>(string name) where T : Component => Find(name).GetComponent<T>();
+	protected static Transform Flier => Find("Flier").transform;
+	protected static GameObject[] Spheres => Engine.ActiveObjects.Where(g => g.name == "Sphere").ToArray();
 	protected static string[] Drawn(string start) => GUI.Drawn.Select(l => l.TrimStart()).Where(l => l.StartsWith(start)).ToArray();
 
 	// A script's private field.
