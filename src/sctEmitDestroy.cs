@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -18,9 +17,9 @@ public class sctEmitDestroy : MonoBehaviour
 	public virtual void Update()
 	{
 		pfltEmitTime -= Time.deltaTime;
-		if (!(pfltEmitTime >= 0))
+		if (pfltEmitTime < 0)
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

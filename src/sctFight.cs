@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
 using UnityEngine;
@@ -58,9 +57,9 @@ public class sctFight : MonoBehaviour
 	
 	private Camera cam;
 	
-	private float pfltTime1;
+	private float pfltThrowTime;
 	
-	private float pfltTime2;
+	private float pfltDropTime;
 	
 	public sctFight()
 	{
@@ -84,62 +83,60 @@ public class sctFight : MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		cam = (Camera)((Component)this).GetComponent(typeof(Camera));
+		cam = (Camera)GetComponent(typeof(Camera));
 		sintEnemyCount = 0;
 		sintNuisanceCount = 0;
 	}
 	
 	public virtual void Flaring(float fltAddedThrownVelocity)
 	{
-		Vector3 a = ((Component)this).transform.position;
-		Vector3 x = default(Vector3);
+		Vector3 vecStart = transform.position;
+		Vector3 vecAim;
 		// Only the throw speed is divided by sctFly.sfltUnderwater; the flier speed is added
 		// unchanged.
-		float y = sctFly.sfltSpeed + fltAddedThrownVelocity / sctFly.sfltUnderwater;
+		float fltVelocity = sctFly.sfltSpeed + fltAddedThrownVelocity / sctFly.sfltUnderwater;
 		// Zero means a drop below the aircraft; any other value throws the flare toward the mouse
 		// point 20 units out.
 		if (fltAddedThrownVelocity == 0)
 		{
-			a -= ((Component)this).transform.up * 2f;
-			x = ((Component)this).transform.position - ((Component)this).transform.up * 2f + ((Component)this).transform.forward;
+			vecStart -= transform.up * 2f;
+			vecAim = transform.position - transform.up * 2f + transform.forward;
 		}
 		else
 		{
-			a += ((Component)this).transform.right + ((Component)this).transform.forward;
-			x = cam.ScreenPointToRay(Input.mousePosition).GetPoint(20f);
-			x += ((Component)this).transform.right;
+			vecStart += transform.right + transform.forward;
+			vecAim = cam.ScreenPointToRay(Input.mousePosition).GetPoint(20f);
+			vecAim += transform.right;
 		}
-		GameObject ao = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)pgobFlareUnburning, a, ((Component)this).transform.rotation);
-		if (((Component)ao.GetComponent("sctFlare")) == null) ao.AddComponent("sctFlare");
-		((UnityEngine.Object)ao).name = "Flare";
-		sctFlare ap = null;
-		ap = (sctFlare)ao.GetComponent("sctFlare");
-		ap.pgobFlareBurning = pgobFlareBurning;
-		ap.pfltAttract = pfltAttract;
-		ap.pstrFlared0 = pstrFlared0;
-		ap.pstrFlared1 = pstrFlared1;
-		ap.pstrFlared2 = pstrFlared2;
-		ap.pstrFlared3 = pstrFlared3;
-		ap.pstrFlared4 = pstrFlared4;
-		ap.pstrFlared5 = pstrFlared5;
-		ao.transform.LookAt(x);
-		ao.rigidbody.velocity = ao.transform.forward * y;
+		GameObject gobFlare = (GameObject)Instantiate(pgobFlareUnburning, vecStart, transform.rotation);
+		if (gobFlare.GetComponent("sctFlare") == null) gobFlare.AddComponent("sctFlare");
+		gobFlare.name = "Flare";
+		sctFlare sctFlareNew = (sctFlare)gobFlare.GetComponent("sctFlare");
+		sctFlareNew.pgobFlareBurning = pgobFlareBurning;
+		sctFlareNew.pfltAttract = pfltAttract;
+		sctFlareNew.pstrFlared0 = pstrFlared0;
+		sctFlareNew.pstrFlared1 = pstrFlared1;
+		sctFlareNew.pstrFlared2 = pstrFlared2;
+		sctFlareNew.pstrFlared3 = pstrFlared3;
+		sctFlareNew.pstrFlared4 = pstrFlared4;
+		sctFlareNew.pstrFlared5 = pstrFlared5;
+		gobFlare.transform.LookAt(vecAim);
+		gobFlare.rigidbody.velocity = gobFlare.transform.forward * fltVelocity;
 		// Half-second window, counted down in Update.
 		sfltFlareReleased = 0.5f;
 	}
 	
 	public virtual void Update()
 	{
-		bool aq = true;
-		int y = default(int);
-		int z = default(int);
-		if (Input.GetKey(KeyCode.Mouse0) == aq) y = 1;
+		int intThrow = 0;
+		int intDrop = 0;
+		if (Input.GetKey(KeyCode.Mouse0)) intThrow = 1;
 		// A right click 0.2 to 0.5 seconds after the last drop cycles the vision setting 0..2
 		// instead of dropping another flare.
-		if (Input.GetKey(KeyCode.Mouse1) == aq)
+		if (Input.GetKey(KeyCode.Mouse1))
 		{
-			float ap = Time.time - pfltTime2;
-			if (!(ap <= 0.2f) && !(ap >= 0.5f))
+			float fltSinceDrop = Time.time - pfltDropTime;
+			if (fltSinceDrop > 0.2f && fltSinceDrop < 0.5f)
 			{
 				Input.ResetInputAxes();
 				sctGUI.sintVisionSetting += 1;
@@ -147,20 +144,20 @@ public class sctFight : MonoBehaviour
 			}
 			else
 			{
-				z = 1;
+				intDrop = 1;
 			}
 		}
-		if (!(sfltFlareReleased <= 0)) sfltFlareReleased -= Time.deltaTime;
+		if (sfltFlareReleased > 0) sfltFlareReleased -= Time.deltaTime;
 		// Each button releases at most one flare per second.
-		if (!(Time.time - pfltTime1 <= 1f) && y == 1)
+		if (Time.time - pfltThrowTime > 1f && intThrow == 1)
 		{
 			Flaring(30f);
-			pfltTime1 = Time.time;
+			pfltThrowTime = Time.time;
 		}
-		if (!(Time.time - pfltTime2 <= 1f) && z == 1)
+		if (Time.time - pfltDropTime > 1f && intDrop == 1)
 		{
 			Flaring(0);
-			pfltTime2 = Time.time;
+			pfltDropTime = Time.time;
 		}
 		// Clears the shared sighting once acks reach the enemy count; with no enemies left it
 		// clears every frame.

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -22,7 +21,7 @@ public class sctFireball : MonoBehaviour
 	
 	public virtual void OnCollisionEnter()
 	{
-		UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
+		Destroy(gameObject);
 	}
 	
 	/// <summary>
@@ -31,30 +30,29 @@ public class sctFireball : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool aq = true;
-		Vector3 x = sctFly.svecXYZ;
+		Vector3 vecFlier = sctFly.svecXYZ;
 		pfltFlightTime -= Time.deltaTime;
-		if (!(pfltFlightTime >= 0))
+		if (pfltFlightTime < 0)
 		{
 			// Runs once: after isKinematic is cleared this branch is skipped, so the velocity is
 			// set a single time.
-			if (((Component)this).rigidbody.isKinematic == aq)
+			if (rigidbody.isKinematic)
 			{
-				((Component)this).rigidbody.isKinematic = false;
-				((Component)this).rigidbody.velocity = ((Component)this).transform.forward * (pfltFireballSpeed + pfltFireballSpeedAdd);
+				rigidbody.isKinematic = false;
+				rigidbody.velocity = transform.forward * (pfltFireballSpeed + pfltFireballSpeedAdd);
 			}
 			// Destroyed when the timer passes -5, i.e. 15 seconds after spawning with the default
 			// flight time.
-			if (!(pfltFlightTime >= -5f))
+			if (pfltFlightTime < -5f)
 			{
-				UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject);
+				Destroy(gameObject);
 			}
 		}
 		else
 		{
 			pfltFireballSpeed += Time.deltaTime;
-			((Component)this).transform.LookAt(x);
-			((Component)this).transform.position = Vector3.MoveTowards(((Component)this).transform.position, x, (pfltFireballSpeed + pfltFireballSpeedAdd) * Time.deltaTime);
+			transform.LookAt(vecFlier);
+			transform.position = Vector3.MoveTowards(transform.position, vecFlier, (pfltFireballSpeed + pfltFireballSpeedAdd) * Time.deltaTime);
 		}
 	}
 }

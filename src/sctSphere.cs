@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -17,82 +16,75 @@ public class sctSphere : MonoBehaviour
 	
 	public GameObject pgobSmallExplosion;
 	
-	public sctSphere()
-	{
-	}
-	
 	/// <summary>
 	/// Spawns pintSphereCount spheres, wires them to the shared prefabs, adds them to the enemy
 	/// count and then removes this spawner component.
 	/// </summary>
 	public virtual void Start()
 	{
-		int a = default(int);
-		a = 0;
-		for (; a < pintSphereCount; a++)
+		int intSphere = 0;
+		for (; intSphere < pintSphereCount; intSphere++)
 		{
-			GameObject x = GameObject.CreatePrimitive(PrimitiveType.Sphere);
-			x.transform.position = new Vector3(0f, UnityEngine.Random.Range(1000f, 10000f), 0f);
-			((UnityEngine.Object)x).name = "Sphere";
-			x.transform.localScale = new Vector3(2f, 2f, 2f);
-			string y = "Texture/tex";
-			// Range with int bounds excludes the maximum, so z is 0 to 5 and every value picks one
-			// of the six suffixes.
-			int z = UnityEngine.Random.Range(0, 6);
-			int ao = z;
-			if (ao == 0)
+			GameObject gobSphere = GameObject.CreatePrimitive(PrimitiveType.Sphere);
+			gobSphere.transform.position = new Vector3(0f, UnityEngine.Random.Range(1000f, 10000f), 0f);
+			gobSphere.name = "Sphere";
+			gobSphere.transform.localScale = new Vector3(2f, 2f, 2f);
+			string strTexture = "Texture/tex";
+			// Range with int bounds excludes the maximum, so intTexture is 0 to 5 and every value picks
+			// one of the six suffixes.
+			int intTexture = UnityEngine.Random.Range(0, 6);
+			if (intTexture == 0)
 			{
-				y = RuntimeServices.op_Addition(y, "B");
+				strTexture = strTexture + "B";
 			}
-			else if (ao == 1)
+			else if (intTexture == 1)
 			{
-				y = RuntimeServices.op_Addition(y, "C");
+				strTexture = strTexture + "C";
 			}
-			else if (ao == 2)
+			else if (intTexture == 2)
 			{
-				y = RuntimeServices.op_Addition(y, "G");
+				strTexture = strTexture + "G";
 			}
-			else if (ao == 3)
+			else if (intTexture == 3)
 			{
-				y = RuntimeServices.op_Addition(y, "GD");
+				strTexture = strTexture + "GD";
 			}
-			else if (ao == 4)
+			else if (intTexture == 4)
 			{
-				y = RuntimeServices.op_Addition(y, "R");
+				strTexture = strTexture + "R";
 			}
-			else if (ao == 5)
+			else if (intTexture == 5)
 			{
-				y = RuntimeServices.op_Addition(y, "Y");
+				strTexture = strTexture + "Y";
 			}
-			x.renderer.material.mainTexture = (Texture)UnityEngine.Resources.Load(y);
-			if (((CharacterController)x.GetComponent(typeof(CharacterController))) == null) x.AddComponent(typeof(CharacterController));
-			if (((AudioSource)x.GetComponent(typeof(AudioSource))) == null) x.AddComponent(typeof(AudioSource));
+			gobSphere.renderer.material.mainTexture = (Texture)Resources.Load(strTexture);
+			if (gobSphere.GetComponent(typeof(CharacterController)) == null) gobSphere.AddComponent(typeof(CharacterController));
+			if (gobSphere.GetComponent(typeof(AudioSource)) == null) gobSphere.AddComponent(typeof(AudioSource));
 			// Gravity and kinematic are only set on a freshly added Rigidbody;
 			// sctSphereInstance.Start overrides both anyway.
-			if (((Rigidbody)x.GetComponent(typeof(Rigidbody))) == null)
+			if (gobSphere.GetComponent(typeof(Rigidbody)) == null)
 			{
-				x.AddComponent(typeof(Rigidbody));
-				x.rigidbody.useGravity = true;
-				x.rigidbody.isKinematic = true;
+				gobSphere.AddComponent(typeof(Rigidbody));
+				gobSphere.rigidbody.useGravity = true;
+				gobSphere.rigidbody.isKinematic = true;
 			}
-			if (((SphereCollider)x.GetComponent(typeof(SphereCollider))) == null) x.AddComponent(typeof(SphereCollider));
-			if (((Component)x.GetComponent("sctSphereInstance")) == null) x.AddComponent("sctSphereInstance");
-			AudioSource ap = (AudioSource)x.GetComponent(typeof(AudioSource));
-			ap.rolloffMode = AudioRolloffMode.Linear;
-			ap.clip = pclpExplode;
+			if (gobSphere.GetComponent(typeof(SphereCollider)) == null) gobSphere.AddComponent(typeof(SphereCollider));
+			if (gobSphere.GetComponent("sctSphereInstance") == null) gobSphere.AddComponent("sctSphereInstance");
+			AudioSource ausAudio = (AudioSource)gobSphere.GetComponent(typeof(AudioSource));
+			ausAudio.rolloffMode = AudioRolloffMode.Linear;
+			ausAudio.clip = pclpExplode;
 			// Values above 1 are clamped by Unity, so this plays at full volume.
-			ap.volume = 4f;
-			ap.dopplerLevel = 0f;
-			sctSphereInstance aq = null;
-			aq = (sctSphereInstance)x.GetComponent("sctSphereInstance");
-			aq.pgobFireball = pgobFireball;
-			aq.pgobSmokeTrail = pgobSmokeTrail;
-			aq.pgobSmallFlames = pgobSmallFlames;
-			aq.pgobSmallExplosion = pgobSmallExplosion;
+			ausAudio.volume = 4f;
+			ausAudio.dopplerLevel = 0f;
+			sctSphereInstance sctInstance = (sctSphereInstance)gobSphere.GetComponent("sctSphereInstance");
+			sctInstance.pgobFireball = pgobFireball;
+			sctInstance.pgobSmokeTrail = pgobSmokeTrail;
+			sctInstance.pgobSmallFlames = pgobSmallFlames;
+			sctInstance.pgobSmallExplosion = pgobSmallExplosion;
 		}
 		// Counted once for the whole batch; each sphere later takes itself off the count when it
 		// finishes fighting.
 		sctFight.sintEnemyCount += pintSphereCount;
-		UnityEngine.Object.Destroy((UnityEngine.Object)this);
+		Destroy(this);
 	}
 }

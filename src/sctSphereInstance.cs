@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -133,26 +132,25 @@ public class sctSphereInstance : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		float a = default(float);
-		pmatOriginal = ((Component)this).renderer.material;
-		ptexOriginal = (Texture2D)((Component)this).renderer.material.mainTexture;
-		controller = (CharacterController)((Component)this).GetComponent(typeof(CharacterController));
-		((Collider)controller).enabled = true;
-		((Component)this).rigidbody.isKinematic = true;
-		((Component)this).rigidbody.useGravity = false;
+		pmatOriginal = renderer.material;
+		ptexOriginal = (Texture2D)renderer.material.mainTexture;
+		controller = (CharacterController)GetComponent(typeof(CharacterController));
+		controller.enabled = true;
+		rigidbody.isKinematic = true;
+		rigidbody.useGravity = false;
 		pvecZero = Vector3.zero;
 		pvecZero.y = AltitudeFind(pvecZero);
 		pfltSpeedTarget = 40f;
 		pfltSpeed = 40f;
 		pfltTargetSeekTimeLimit = 15f;
 		pfltRotateSpeed = (float)Math.PI / 2f;
-		a = UnityEngine.Random.Range(-25f, 25f);
-		((Component)this).transform.position = new Vector3(a * 10f, 300f, -1000f);
-		pvecStart = ((Component)this).transform.position;
-		pvecTarget = new Vector3(((Component)this).transform.position.x, 0f, 0f);
+		float fltX = UnityEngine.Random.Range(-25f, 25f);
+		transform.position = new Vector3(fltX * 10f, 300f, -1000f);
+		pvecStart = transform.position;
+		pvecTarget = new Vector3(transform.position.x, 0f, 0f);
 		pvecTarget.y = AltitudeFind(pvecTarget);
 		pfltTargetTime = 60f;
-		pausAudio = (AudioSource)((Component)this).GetComponent(typeof(AudioSource));
+		pausAudio = (AudioSource)GetComponent(typeof(AudioSource));
 	}
 	
 	/// <summary>
@@ -161,19 +159,19 @@ public class sctSphereInstance : MonoBehaviour
 	/// </summary>
 	public virtual float AltitudeFind(Vector3 vec3)
 	{
-		RaycastHit a = default(RaycastHit);
-		float x = 0;
+		RaycastHit hit;
+		float fltAltitude = 0;
 		vec3.y = 1000f;
-		if (Physics.Raycast(vec3, -Vector3.up, out a, 1000f)) x = 1000f - a.distance;
-		return x;
+		if (Physics.Raycast(vec3, -Vector3.up, out hit, 1000f)) fltAltitude = 1000f - hit.distance;
+		return fltAltitude;
 	}
 	
 	public virtual bool ArrivalXYZ(Vector3 vecTarget)
 	{
-		bool a = false;
-		float x = Vector3.Distance(vecTarget, ((Component)this).transform.position);
-		if (!(x >= 10f)) a = true;
-		return a;
+		bool booArrived = false;
+		float fltDistance = Vector3.Distance(vecTarget, transform.position);
+		if (fltDistance < 10f) booArrived = true;
+		return booArrived;
 	}
 	
 	/// <summary>
@@ -182,15 +180,14 @@ public class sctSphereInstance : MonoBehaviour
 	/// </summary>
 	public virtual void BlowUp()
 	{
-		bool a = true;
-		if (pgobIRSee != null) UnityEngine.Object.Destroy((UnityEngine.Object)pgobIRSee);
-		if (!((Component)this).renderer.enabled) ((Component)this).renderer.enabled = true;
-		if (((Collider)controller).enabled == a) ((Collider)controller).enabled = false;
-		if (!((Component)this).collider.enabled) ((Component)this).collider.enabled = true;
-		if (((Component)this).rigidbody.isKinematic == a)
+		if (pgobIRSee != null) Destroy(pgobIRSee);
+		if (!renderer.enabled) renderer.enabled = true;
+		if (controller.enabled) controller.enabled = false;
+		if (!collider.enabled) collider.enabled = true;
+		if (rigidbody.isKinematic)
 		{
-			((Component)this).rigidbody.isKinematic = false;
-			((Component)this).rigidbody.useGravity = true;
+			rigidbody.isKinematic = false;
+			rigidbody.useGravity = true;
 		}
 		pausAudio.Play();
 		pvecRandomForce = new Vector3(UnityEngine.Random.Range(-100, 100), UnityEngine.Random.Range(100, 800), UnityEngine.Random.Range(-100, 100));
@@ -204,7 +201,6 @@ public class sctSphereInstance : MonoBehaviour
 	/// </summary>
 	public virtual void Damage()
 	{
-		bool y = true;
 		if (pintDying == pintDeadExplode)
 		{
 			BlowUp();
@@ -219,9 +215,9 @@ public class sctSphereInstance : MonoBehaviour
 				{
 					if (ppcl2 == null)
 					{
-						ppcl2 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)pgobSmallFlames);
-						ppcl2.transform.position = ((Component)this).transform.position;
-						ppcl2.transform.parent = ((Component)this).transform;
+						ppcl2 = (GameObject)Instantiate(pgobSmallFlames);
+						ppcl2.transform.position = transform.position;
+						ppcl2.transform.parent = transform;
 						ppcl2.transform.localPosition = Vector3.zero;
 					}
 					ppcl2.particleEmitter.emit = true;
@@ -230,36 +226,36 @@ public class sctSphereInstance : MonoBehaviour
 			}
 			else
 			{
-				if (pbooBurning1 == y)
+				if (pbooBurning1)
 				{
 					pfltBurnTime1 -= Time.deltaTime;
-					if (!(pfltBurnTime1 > 0))
+					if (pfltBurnTime1 <= 0)
 					{
 						if (ppcl1 != null) ppcl1.particleEmitter.emit = false;
 						pbooBurning1 = false;
 					}
 				}
-				if (pbooBurning2 == y)
+				if (pbooBurning2)
 				{
 					pfltBurnTime2 -= Time.deltaTime;
-					if (!(pfltBurnTime2 > 0))
+					if (pfltBurnTime2 <= 0)
 					{
 						if (ppcl2 != null) ppcl2.particleEmitter.emit = false;
 						pbooBurning2 = false;
 					}
 				}
-				if (pbooBurning3 == y)
+				if (pbooBurning3)
 				{
 					pfltBurnTime3 -= Time.deltaTime;
 					// The texture swaps once, after the third burn has run 10 of its 20 seconds; under IR
 					// there is no material, and the IR restore puts the burnt texture back.
-					if (!(pfltBurnTime3 >= 10f) && !pbooBurnt)
+					if (pfltBurnTime3 < 10f && !pbooBurnt)
 					{
 						pbooBurnt = true;
-						ptexOriginal = (Texture2D)UnityEngine.Resources.Load("Texture/texK");
-						if (((UnityEngine.Object)((Component)this).renderer.material) != null) ((Component)this).renderer.material.mainTexture = ptexOriginal;
+						ptexOriginal = (Texture2D)Resources.Load("Texture/texK");
+						if (renderer.material != null) renderer.material.mainTexture = ptexOriginal;
 					}
-					if (!(pfltBurnTime3 > 0))
+					if (pfltBurnTime3 <= 0)
 					{
 						if (ppcl3 != null) ppcl3.particleEmitter.emit = false;
 						pbooBurning3 = false;
@@ -273,25 +269,25 @@ public class sctSphereInstance : MonoBehaviour
 	
 	public virtual void DeadSuddenly()
 	{
-		((UnityEngine.Object)this).name = "Dead sphere";
-		if (pgobIRSee != null) UnityEngine.Object.Destroy((UnityEngine.Object)pgobIRSee);
-		if (!((Component)this).renderer.enabled) ((Component)this).renderer.enabled = true;
-		((Component)this).rigidbody.isKinematic = false;
-		((Component)this).rigidbody.useGravity = true;
-		((Component)this).rigidbody.velocity = Vector3.zero;
+		name = "Dead sphere";
+		if (pgobIRSee != null) Destroy(pgobIRSee);
+		if (!renderer.enabled) renderer.enabled = true;
+		rigidbody.isKinematic = false;
+		rigidbody.useGravity = true;
+		rigidbody.velocity = Vector3.zero;
 		if (sctFight.sintEnemyCount > 0)
 		{
 			sctFight.sintEnemyCount -= 1;
 		}
-		UnityEngine.Object.Destroy((UnityEngine.Object)this);
+		Destroy(this);
 	}
 	
 	public virtual void Fight()
 	{
-		Quaternion a = ((Component)this).transform.rotation;
-		Vector3 x = sctFly.svecXYZ;
-		int y = default(int);
-		float ao = default(float);
+		Quaternion qrtLook = transform.rotation;
+		Vector3 vecFlier = sctFly.svecXYZ;
+		int intChance;
+		float fltDistance;
 		// Above DoneFighting the sphere no longer fights; at DoneFighting it leaves the enemy
 		// count exactly once.
 		if (pintDying > pintDeadDoneFighting)
@@ -317,34 +313,34 @@ public class sctSphereInstance : MonoBehaviour
 				sctFight.sintFlierSpottedRoger += 1;
 				pfltTargetTime = Time.time;
 			}
-			ao = Vector3.Distance(x, ((Component)this).transform.position);
+			fltDistance = Vector3.Distance(vecFlier, transform.position);
 			// Only fires when the flier is within 64 units.
-			if (ao >= 64f)
+			if (fltDistance >= 64f)
 			{
 				return;
 			}
 			// About a 1 in 100 chance per physics step of trying a shot.
-			y = UnityEngine.Random.Range(0, 100);
-			if (y == 0)
+			intChance = UnityEngine.Random.Range(0, 100);
+			if (intChance == 0)
 			{
-				((Component)this).transform.LookAt(x);
-				RaycastHit ap = default(RaycastHit);
-				if (Physics.Raycast(((Component)this).transform.position, ((Component)this).transform.forward, out ap))
+				transform.LookAt(vecFlier);
+				RaycastHit hit;
+				if (Physics.Raycast(transform.position, transform.forward, out hit))
 				{
 					// Fires only when the first thing on the line of sight is the object named
 					// "Flier", so terrain blocks shots.
-					if (((UnityEngine.Object)((Component)ap.collider).gameObject).name == "Flier")
+					if (hit.collider.gameObject.name == "Flier")
 					{
-						sctFight.svecFlierSpotted = x;
-						GameObject aq = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)pgobFireball);
-						((UnityEngine.Object)aq).name = "Fireball";
-						aq.transform.position = ((Component)this).transform.position + ((Component)this).transform.forward;
-						aq.transform.rotation = ((Component)this).transform.rotation;
-						aq.AddComponent("sctFireball");
+						sctFight.svecFlierSpotted = vecFlier;
+						GameObject gobFireball = (GameObject)Instantiate(pgobFireball);
+						gobFireball.name = "Fireball";
+						gobFireball.transform.position = transform.position + transform.forward;
+						gobFireball.transform.rotation = transform.rotation;
+						gobFireball.AddComponent("sctFireball");
 						pfltShoot = Time.time;
 					}
 				}
-				((Component)this).transform.rotation = a;
+				transform.rotation = qrtLook;
 			}
 		}
 	}
@@ -359,11 +355,11 @@ public class sctSphereInstance : MonoBehaviour
 				// on to ComingToRest.
 				if (pintExplosionFrame < 9)
 				{
-					((Component)this).rigidbody.AddForce(pvecRandomForce);
+					rigidbody.AddForce(pvecRandomForce);
 				}
 				else if (pintExplosionFrame == 9)
 				{
-					((Component)this).rigidbody.drag = 2f;
+					rigidbody.drag = 2f;
 					pintExplosionFrame = 0;
 					pintDying += 1;
 					return;
@@ -384,108 +380,104 @@ public class sctSphereInstance : MonoBehaviour
 	public virtual void Flared()
 	{
 		pintTimesBurned += 1;
-		int a = pintTimesBurned;
-		if (a == 1)
+		if (pintTimesBurned == 1)
 		{
 			pbooBurning1 = true;
 			pfltBurnTime1 = 10f;
 			if (pgobSmokeTrail != null)
 			{
-				ppcl1 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)pgobSmokeTrail);
-				ppcl1.transform.position = ((Component)this).transform.position;
-				ppcl1.transform.parent = ((Component)this).transform;
+				ppcl1 = (GameObject)Instantiate(pgobSmokeTrail);
+				ppcl1.transform.position = transform.position;
+				ppcl1.transform.parent = transform;
 				ppcl1.transform.localPosition = Vector3.zero;
 				ppcl1.particleEmitter.emit = true;
 			}
 		}
-		else if (a == 2)
+		else if (pintTimesBurned == 2)
 		{
 			pbooBurning2 = true;
 			pfltBurnTime2 = 10f;
 			if (pgobSmallFlames != null)
 			{
-				ppcl2 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)pgobSmallFlames);
-				ppcl2.transform.position = ((Component)this).transform.position;
-				ppcl2.transform.parent = ((Component)this).transform;
+				ppcl2 = (GameObject)Instantiate(pgobSmallFlames);
+				ppcl2.transform.position = transform.position;
+				ppcl2.transform.parent = transform;
 				ppcl2.transform.localPosition = Vector3.zero;
 				ppcl2.particleEmitter.emit = true;
 			}
 		}
-		else if (a == 3)
+		else if (pintTimesBurned == 3)
 		{
 			pbooBurning3 = true;
 			pfltBurnTime3 = 20f;
 			if (pgobSmallExplosion != null)
 			{
-				ppcl3 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)pgobSmallExplosion);
-				ppcl3.transform.position = ((Component)this).transform.position;
-				ppcl3.transform.parent = ((Component)this).transform;
+				ppcl3 = (GameObject)Instantiate(pgobSmallExplosion);
+				ppcl3.transform.position = transform.position;
+				ppcl3.transform.parent = transform;
 				ppcl3.transform.localPosition = Vector3.zero;
 				ppcl3.particleEmitter.emit = true;
 			}
 			// Moves pintDying from 0 to 1, which Update turns into a stop.
 			pintDying += 1;
-			if (pgobIRSee != null) UnityEngine.Object.Destroy((UnityEngine.Object)pgobIRSee);
-			if (!((Component)this).renderer.enabled) ((Component)this).renderer.enabled = true;
+			if (pgobIRSee != null) Destroy(pgobIRSee);
+			if (!renderer.enabled) renderer.enabled = true;
 		}
 	}
 	
 	public virtual Vector3 TargetNew()
 	{
-		Vector3 a = new Vector3(UnityEngine.Random.Range(-200f, 200f), 0f, UnityEngine.Random.Range(-200f, 200f));
-		a.y = AltitudeFind(a);
+		Vector3 vecTarget = new Vector3(UnityEngine.Random.Range(-200f, 200f), 0f, UnityEngine.Random.Range(-200f, 200f));
+		vecTarget.y = AltitudeFind(vecTarget);
 		// Sets the cruise speed so the trip takes about 20 seconds; a target 400 units away gives
 		// speed 20.
-		pfltSpeedTarget = Vector3.Distance(((Component)this).transform.position, a) / 20f;
+		pfltSpeedTarget = Vector3.Distance(transform.position, vecTarget) / 20f;
 		pfltTargetTime = Time.time;
-		return a;
+		return vecTarget;
 	}
 	
 	public virtual Vector3 TurnAndMove(Vector3 vecTarget, bool booGravity)
 	{
-		bool ao = true;
-		Vector3 a = vecTarget;
-		Quaternion x = Quaternion.LookRotation(vecTarget - ((Component)this).transform.position);
-		((Component)this).transform.rotation = Quaternion.Slerp(((Component)this).transform.rotation, x, Time.deltaTime * pfltRotateSpeed);
-		Vector3 y = ((Component)this).transform.TransformDirection(Vector3.forward);
+		Vector3 vecTargetNext = vecTarget;
+		Quaternion qrtTarget = Quaternion.LookRotation(vecTarget - transform.position);
+		transform.rotation = Quaternion.Slerp(transform.rotation, qrtTarget, Time.deltaTime * pfltRotateSpeed);
+		Vector3 vecMove = transform.TransformDirection(Vector3.forward);
 		// Sinks the move vector while close to the origin; Update passes false beyond 256 units.
-		if (booGravity == ao) y.y = y.y - gravity * Time.deltaTime;
+		if (booGravity) vecMove.y = vecMove.y - gravity * Time.deltaTime;
 		// Speed eases toward the target by 1 unit/s each second, snapping when nearly equal.
-		if (!(pfltSpeed <= pfltSpeedTarget))
+		if (pfltSpeed > pfltSpeedTarget)
 		{
 			pfltSpeed -= Time.deltaTime;
 		}
-		else if (!(pfltSpeed >= pfltSpeedTarget))
+		else if (pfltSpeed < pfltSpeedTarget)
 		{
 			pfltSpeed += Time.deltaTime;
 		}
-		if (Mathf.Approximately(pfltSpeedTarget, pfltSpeed) == ao) pfltSpeed = pfltSpeedTarget;
-		controller.Move(y * pfltSpeed * Time.deltaTime);
-		bool z = ArrivalXYZ(vecTarget);
+		if (Mathf.Approximately(pfltSpeedTarget, pfltSpeed)) pfltSpeed = pfltSpeedTarget;
+		controller.Move(vecMove * pfltSpeed * Time.deltaTime);
 		// Within 10 units of the target a new random target is chosen, until the sphere stops.
-		if (z == ao && pintDying < pintDeadStop)
+		if (ArrivalXYZ(vecTarget) && pintDying < pintDeadStop)
 		{
-			a = TargetNew();
+			vecTargetNext = TargetNew();
 		}
-		return a;
+		return vecTargetNext;
 	}
 	
 	public virtual void Update()
 	{
-		bool x = true;
 		if (pintDying == pintDeadStill)
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)this);
+			Destroy(this);
 		}
 		else if (pintDying == pintDeadComingToRest)
 		{
 			// Counts as at rest once it moves less than 0.25 units between frames, then the next
 			// frame removes this component.
-			if (!(Vector3.Distance(pvecPosition, ((Component)this).transform.position) >= 0.25f))
+			if (Vector3.Distance(pvecPosition, transform.position) < 0.25f)
 			{
 				pintDying += 1;
 			}
-			pvecPosition = ((Component)this).transform.position;
+			pvecPosition = transform.position;
 		}
 		else
 		{
@@ -506,35 +498,35 @@ public class sctSphereInstance : MonoBehaviour
 			if (pintDying < pintDeadStop)
 			{
 				// Picks a new target when the current one has not been reached within 15 seconds.
-				if (!(Time.time - pfltTargetTime <= pfltTargetSeekTimeLimit))
+				if (Time.time - pfltTargetTime > pfltTargetSeekTimeLimit)
 				{
 					pvecTarget = TargetNew();
 				}
 			}
-			bool a = true;
-			if (!(Vector3.Distance(((Component)this).transform.position, pvecZero) <= 256f))
+			bool booGravity = true;
+			if (Vector3.Distance(transform.position, pvecZero) > 256f)
 			{
-				a = false;
+				booGravity = false;
 			}
-			if (((Collider)controller).enabled == x)
+			if (controller.enabled)
 			{
-				pvecTarget = TurnAndMove(pvecTarget, a);
+				pvecTarget = TurnAndMove(pvecTarget, booGravity);
 			}
-			if (sctGUI.sbooIRSee == x)
+			if (sctGUI.sbooIRSee)
 			{
 				// IR view clears the material; the original material and texture are put back when
 				// it is turned off.
-				if (((UnityEngine.Object)((Component)this).renderer.material) != null)
+				if (renderer.material != null)
 				{
-					((Component)this).renderer.material = (Material)null;
+					renderer.material = null;
 					pbooNull = true;
 				}
 			}
-			else if (pbooNull == x)
+			else if (pbooNull)
 			{
 				pbooNull = false;
-				((Component)this).renderer.material = pmatOriginal;
-				((Component)this).renderer.material.mainTexture = ptexOriginal;
+				renderer.material = pmatOriginal;
+				renderer.material.mainTexture = ptexOriginal;
 			}
 		}
 	}
