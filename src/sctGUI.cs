@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -103,7 +102,7 @@ public class sctGUI : MonoBehaviour
         string strLetter = null;
         int intWidthNeeded = 0;
         int intWidthSum = 0;
-        for (intIn = 0; intIn < Extensions.get_length(strIn); intIn++)
+        for (intIn = 0; intIn < strIn.Length; intIn++)
         {
             strLetter = strIn.Substring(intIn, 1);
             switch (strLetter)
@@ -413,7 +412,7 @@ public class sctGUI : MonoBehaviour
         // widths summing to 1700 at 800 wide give 1700/800 = 2, plus 1 = 3 lines, so 3 * 21 +
         // border. The result never drops below one line plus the border, so an empty string still
         // gets a full line.
-        int intLines = UnityBuiltins.parseInt(intWidthSum / intWidth) + 1;
+        int intLines = intWidthSum / intWidth + 1;
         int intHeight = intLines * pintFontHeight + intBorder;
         if (intHeight < pintFontHeight + intBorder)
             intHeight = pintFontHeight + intBorder;
@@ -429,14 +428,14 @@ public class sctGUI : MonoBehaviour
         // can restore it later.
         pclrAmbientOriginal = RenderSettings.ambientLight;
         pclrAmbientIRSee = Color.black;
-        pclrAmbientNightSee = new Color(0.25f, 0.5f, (float)0);
+        pclrAmbientNightSee = new Color(0.25f, 0.5f, 0);
         // Starts high so that nothing reading the rate sees a low value before the first 100
         // samples are averaged.
         sfltFrameRate = 999.999f;
         // These hold the screen center, measured from the top-left in GUI coordinates. They must
         // be set before RectangleInit, which places the center mark and the info label from them.
-        pvc2MM.x = UnityBuiltins.parseFloat(Screen.width) / 2f;
-        pvc2MM.y = UnityBuiltins.parseFloat(Screen.height) / 2f;
+        pvc2MM.x = Screen.width / 2f;
+        pvc2MM.y = Screen.height / 2f;
         // Scene names are expected to be level numbers. A name that does not parse falls into no
         // case and leaves the credits empty.
         intLevel = UnityBuiltins.parseInt(Application.loadedLevelName);
@@ -508,9 +507,9 @@ public class sctGUI : MonoBehaviour
         // Runs after pstrCredits is chosen, because the height of the credits panel is computed
         // from that text.
         RectangleInit();
-        if (sctFly.sstrFly == (string)null)
+        if (sctFly.sstrFly == null)
             sctFly.sstrFly = string.Empty;
-        if (sctFly.sstrHeading == (string)null)
+        if (sctFly.sstrHeading == null)
             sctFly.sstrHeading = string.Empty;
         // Help opens by default only in the first level.
         if (Application.loadedLevelName == "0")
@@ -523,7 +522,7 @@ public class sctGUI : MonoBehaviour
             pintMusic = PlayerPrefs.GetInt("Music");
         sintUseMusic = pintMusic;
         // This throws if no clip is assigned in the Inspector.
-        sstrSceneClipName = (pclpSceneClip).name;
+        sstrSceneClipName = pclpSceneClip.name;
         sbooSceneClipLoop = pbooSceneClipLoop;
     }
 
@@ -533,18 +532,17 @@ public class sctGUI : MonoBehaviour
         float fltFrameRate = default(float);
         float fltSum = default(float);
 
-        for (intPntr = 0; intPntr < Extensions.get_length((System.Array)paryFrameRate); intPntr++)
+        for (intPntr = 0; intPntr < paryFrameRate.Length; intPntr++)
         {
             fltFrameRate = paryFrameRate[intPntr];
             fltSum = fltSum + fltFrameRate;
         }
 
-        sfltFrameRate = fltSum / Extensions.get_length((System.Array)paryFrameRate);
+        sfltFrameRate = fltSum / paryFrameRate.Length;
     }
 
     public virtual void OnGUI()
     {
-        bool booTrue = true;
 
         GUI.Label(prctMM, pstrCenterDot);
 
@@ -558,23 +556,22 @@ public class sctGUI : MonoBehaviour
             // back into the field.
             prctTop = GUI.Window(0, prctTop, new GUI.WindowFunction(this.OnGUITop), string.Empty);
             prctBot = GUI.Window(1, prctBot, new GUI.WindowFunction(this.OnGUIBot), string.Empty);
-            if (pbooHelp == booTrue)
+            if (pbooHelp)
             {
                 prctMMTeach = GUI.Window(3, prctMMTeach, new GUI.WindowFunction(this.OnGUIMMTeach), string.Empty);
                 prctTopTeach = GUI.Window(2, prctTopTeach, new GUI.WindowFunction(this.OnGUITopTeach), string.Empty);
                 prctBotTeach = GUI.Window(4, prctBotTeach, new GUI.WindowFunction(this.OnGUIBotTeach), string.Empty);
             }
 
-            if (pbooCredits == booTrue)
+            if (pbooCredits)
                 prctCredits = GUI.Window(5, prctCredits, new GUI.WindowFunction(this.OnGUICredits), string.Empty);
         }
-        else if (sbooPerformanceHit == booTrue)
+        else if (sbooPerformanceHit)
             sbooPerformanceHit = false;
     }
 
     public virtual void OnGUITop(int intWindowID)
     {
-        bool booTrue = true;
         string strButton = null;
         Vector2 vc2In = Input.mousePosition;
 
@@ -582,7 +579,7 @@ public class sctGUI : MonoBehaviour
         // the top, so y is flipped before the Contains test below.
         vc2In.y = Screen.height - vc2In.y;
 
-        if (pbooHelp == booTrue)
+        if (pbooHelp)
             strButton = "No Help";
         else
             strButton = "Help";
@@ -594,7 +591,7 @@ public class sctGUI : MonoBehaviour
             pbooHelp = !(pbooHelp);
         }
 
-        if (pbooPause == booTrue)
+        if (pbooPause)
             strButton = "Unpause";
         else
             strButton = "Pause";
@@ -619,7 +616,7 @@ public class sctGUI : MonoBehaviour
             PlayerPrefs.SetInt("Music", pintMusic);
             sintUseMusic = pintMusic;
             if (pintMusic == 1)
-                sstrSceneClipName = (pclpSceneClip).name;
+                sstrSceneClipName = pclpSceneClip.name;
         }
 
         if (GUI.Button(prctEmerRecalButton, "Emergency Recalibrate"))
@@ -633,7 +630,7 @@ public class sctGUI : MonoBehaviour
             Input.ResetInputAxes();
             // When leaving is blocked, the request is passed to sctFly as a flag. Otherwise the
             // level name is set to "Splash" for sctFly to act on.
-            if (sbooGUICannotLeave == booTrue)
+            if (sbooGUICannotLeave)
                 sctFly.sbooCannotLeave = true;
             else
                 sctFly.sstrLevelName = "Splash";
@@ -648,8 +645,8 @@ public class sctGUI : MonoBehaviour
 
     public virtual void OnGUIBot(int intWindowID)
     {
-        GUI.Label(prctEnemyLabel, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Enemies: ", (object)sctFight.sintEnemyCount), "  Nuisances: "), (object)sctFight.sintNuisanceCount));
-        GUI.Label(prctInfoLabel, RuntimeServices.op_Addition(RuntimeServices.op_Addition(sctFly.sstrHeading, " degrees to Center    "), sctFly.sstrFly));
+        GUI.Label(prctEnemyLabel, "Enemies: " + sctFight.sintEnemyCount + "  Nuisances: " + sctFight.sintNuisanceCount);
+        GUI.Label(prctInfoLabel, sctFly.sstrHeading + " degrees to Center    " + sctFly.sstrFly);
     }
 
     public virtual void OnGUIMMTeach(int intWindowID)
@@ -727,7 +724,6 @@ public class sctGUI : MonoBehaviour
 
     public virtual void Update()
     {
-        bool booTrue = true;
         // This is the rate for this frame only, used for the center mark and as one sample for the
         // average. It becomes infinite if deltaTime is zero.
         float fltFrameRate = 1f / Time.deltaTime;
@@ -771,14 +767,14 @@ public class sctGUI : MonoBehaviour
         // While the flight display is up, OnGUI keeps sbooPerformanceHit set and no samples are
         // taken. On the first frame after it clears, the pointer resets, so averaging starts over
         // rather than mixing in samples taken before.
-        if (sbooPerformanceHit == booTrue)
+        if (sbooPerformanceHit)
         {
             if (!(pbooWasPerformanceHit))
                 pbooWasPerformanceHit = true;
         }
         else
         {
-            if (pbooWasPerformanceHit == booTrue)
+            if (pbooWasPerformanceHit)
             {
                 pbooWasPerformanceHit = false;
                 pintFrameRatePntr = 0;
@@ -790,7 +786,7 @@ public class sctGUI : MonoBehaviour
             pintFrameRatePntr++;
             // The pointer wraps to 0 before FrameRate runs, so the next frame overwrites the
             // oldest slot.
-            if (pintFrameRatePntr == Extensions.get_length((System.Array)paryFrameRate))
+            if (pintFrameRatePntr == paryFrameRate.Length)
             {
                 pintFrameRatePntr = 0;
                 FrameRate();
@@ -803,10 +799,6 @@ public class sctGUI : MonoBehaviour
             Input.ResetInputAxes();
             RenderSettings.fog = !(RenderSettings.fog);
         }
-    }
-
-    public virtual void Main()
-    {
     }
 
 }

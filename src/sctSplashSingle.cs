@@ -297,7 +297,7 @@ public class sctSplashSingle : UnityEngine.MonoBehaviour {
 
 		// Walks the string one character at a time. An empty string skips the loop and leaves a
 		// total of 0, which still gives one line below.
-		for (intN = 0; intN < UnityScript.Lang.Extensions.get_length(strIn); intN++) {
+		for (intN = 0; intN < strIn.Length; intN++) {
 			// Compares one-character substrings, so each character is matched against the table by
 			// string equality.
 			strChar = strIn.Substring(intN, 1);
@@ -430,10 +430,10 @@ public class sctSplashSingle : UnityEngine.MonoBehaviour {
 		// filled line. Example: a total of 1700 px at a width of 800 gives 1700 / 800 = 2, plus 1
 		// = 3 lines. A total of exactly 1600 also gives 3, so an exact multiple still gets one
 		// extra line.
-		var result = UnityScript.Lang.UnityBuiltins.parseInt(intWidthTotal_ / intWidth) + 1;
+		var intLines = intWidthTotal_ / intWidth + 1;
 		// Each line is pintFontHeight tall, plus a single border value. With 3 lines and a border
 		// of 2, that is 3 × 21 + 2 = 65 px.
-		var intHeight_ = result * pintFontHeight + intBorder;
+		var intHeight_ = intLines * pintFontHeight + intBorder;
 
 		// Keeps the height at least one line plus the border, the same value the line count gives
 		// for an empty string.
@@ -449,10 +449,9 @@ public class sctSplashSingle : UnityEngine.MonoBehaviour {
 	/// each call moves it by 0.005, so going from 0.25 to 0 takes 50 steps, about one second.
 	/// </summary>
 	public virtual void FixedUpdate () {
-		var booOkay = true;
 		// The fade direction follows pbooMusicFade on every call. Closing the story in the middle
 		// of a fade reverses it from the current volume instead of jumping.
-		if (pbooMusicFade == booOkay) {
+		if (pbooMusicFade ) {
 			if (pausAudio.volume > 0) {
 				// The last step can take the value slightly below zero. The next call then lands
 				// in the else branch and sets it to exactly 0.
@@ -479,11 +478,10 @@ public class sctSplashSingle : UnityEngine.MonoBehaviour {
 	/// exactly one of the two windows, so the splash and the story never appear together.
 	/// </summary>
 	public virtual void OnGUI () {
-		var booOkay = true;
 		var intX = 0;
 		var strScrollBarLabel = string.Empty;
 
-		if (pbooStory == booOkay) {
+		if (pbooStory ) {
 			// Window id 1 with OnGUIStory as its content callback. The returned rectangle is
 			// stored back so the window keeps the position that Unity reports.
 			prctStoryBackground = UnityEngine.GUI.Window(1, prctStoryBackground, OnGUIStory, "The story is in three blocks.  Use the mouse scroll wheel or drag the sliders on the right to read.  RIGHT-mouse-click when done with the story.");
@@ -565,8 +563,8 @@ public class sctSplashSingle : UnityEngine.MonoBehaviour {
 		var intStoryWidth_ = UnityEngine.Screen.width - pintFontBorder * 3;
 
 		// Screen midpoint as floats. On an 800 × 600 screen this is (400, 300).
-		pvc2MM.x = UnityScript.Lang.UnityBuiltins.parseFloat(UnityEngine.Screen.width) / 2;
-		pvc2MM.y = UnityScript.Lang.UnityBuiltins.parseFloat(UnityEngine.Screen.height) / 2;
+		pvc2MM.x = UnityEngine.Screen.width / 2f;
+		pvc2MM.y = UnityEngine.Screen.height / 2f;
 		// Full width, with a height from the information text wrapped at the screen width. The
 		// border argument is 2 × 21 + 8 = 50 px, which leaves room for the title and the button
 		// row above the text. Example: 5000 px of text on an 800 px screen gives 5000 / 800 = 6,
@@ -714,7 +712,7 @@ public class sctSplashSingle : UnityEngine.MonoBehaviour {
 		// Fills indices 41 to 43 with long blank lines. Since a space counts 2 px in
 		// CalcHeightFromString, they make the third pane's content taller than the story text
 		// alone.
-		for (; intFont < UnityScript.Lang.Extensions.get_length(aryStory_); intFont++) {
+		for (; intFont < aryStory_.Length; intFont++) {
 			aryStory_[intFont] = "                                                                                                                                                                                                                                                                                                                                                                                                                                                                                                                                                                                                         \n";
 		}
 
@@ -744,7 +742,7 @@ public class sctSplashSingle : UnityEngine.MonoBehaviour {
 		pstrStory3 = "CONTINUED FROM ABOVE:\n";
 		// Block 3 takes entries 28 to 43, the remaining paragraphs and the closing line plus the
 		// three padding lines, and it has no trailing marker.
-		for (intN = 28; intN < UnityScript.Lang.Extensions.get_length(aryStory_); intN++) {
+		for (intN = 28; intN < aryStory_.Length; intN++) {
 			strLine = aryStory_[intN];
 			strLine = strLine + "\n";
 			pstrStory3 = pstrStory3 + strLine;
@@ -764,6 +762,4 @@ public class sctSplashSingle : UnityEngine.MonoBehaviour {
 		// deltaTime keeps the speed the same at any frame rate.
 		transform.Translate(UnityEngine.Vector3.forward * 10 * UnityEngine.Time.deltaTime);
 	}
-
-	public virtual void Main () {	}
 }
