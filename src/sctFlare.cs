@@ -25,7 +25,6 @@ public class sctFlare : MonoBehaviour {
 		}
 
 	public virtual void FixedUpdate () {
-		bool Wantit = true;
 		int int0;
 		string strLook;
 		bool bokFlared = false;
@@ -63,7 +62,7 @@ public class sctFlare : MonoBehaviour {
 
 				// bokFlared is never reset inside the loop, so once it is set the flare burns on
 				// this collider and stops looking at the rest.
-				if (bokFlared == Wantit) {
+				if (bokFlared) {
 					flds[int0].SendMessageUpwards("Flared",SendMessageOptions.DontRequireReceiver);
 					Vector3 closest = flds[int0].ClosestPointOnBounds(this.transform.position);
     				GameObject flame = Instantiate(pgobFlareBurning, closest, this.transform.rotation) as GameObject;
@@ -75,7 +74,7 @@ public class sctFlare : MonoBehaviour {
 
 			// The unburnt flare is removed only after it has stuck; otherwise it keeps searching
 			// each physics step.
-			if (bokFlared == Wantit) Destroy(this.gameObject);
+			if (bokFlared) Destroy(this.gameObject);
 			}
 		}
 	}

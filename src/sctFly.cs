@@ -169,11 +169,10 @@ public class sctFly : MonoBehaviour {
 		}
 
 	public virtual void FixedUpdate () {
-		bool Wantit = true;
-		float float1;
-		float float2;
+		float fltSign;
+		float fltWheel;
 
-		if (sbooGotcha == Wantit) FlierDead();
+		if (sbooGotcha) FlierDead();
 
 		else {
 
@@ -199,7 +198,7 @@ public class sctFly : MonoBehaviour {
 					rigidbody.constraints = RigidbodyConstraints.FreezeRotationZ;
 					}
 
-			if (sbooEmergencyRecalibrate == Wantit) {
+			if (sbooEmergencyRecalibrate) {
 				// Damping by 5% each step stops motion and clears the flag once both velocities
 				// are zero.
 				rigidbody.velocity = rigidbody.velocity * 0.95f;
@@ -248,7 +247,7 @@ public class sctFly : MonoBehaviour {
 
 			if (pclrBlackout.a > 0) {
 				if (pcubBlackout.renderer.enabled == false ) pcubBlackout.renderer.enabled = true; 
-				} else if (pcubBlackout.renderer.enabled == Wantit) pcubBlackout.renderer.enabled = false;
+				} else if (pcubBlackout.renderer.enabled) pcubBlackout.renderer.enabled = false;
 
 			if (Input.GetKeyDown(KeyCode.Mouse2)) {
 				Input.ResetInputAxes();
@@ -265,15 +264,15 @@ public class sctFly : MonoBehaviour {
 						}
 				}
 
-			float2 = Input.GetAxisRaw("Mouse ScrollWheel");
-			if (float2 != 0) {
-				float1 = Mathf.Sign(float2);
+			fltWheel = Input.GetAxisRaw("Mouse ScrollWheel");
+			if (fltWheel != 0) {
+				fltSign = Mathf.Sign(fltWheel);
 				// Scrolling while stopped from a middle click either steps up from zero or
 				// restores the current speed as target.
 				if (pfltSpeedTarget == 0) {
-					if (pfltSpeed == 0) SpeedMatch(float1);
+					if (pfltSpeed == 0) SpeedMatch(fltSign);
 					else pfltSpeedTarget = pfltSpeed / sfltUnderwater;
-					} else SpeedMatch(float1);
+					} else SpeedMatch(fltSign);
 				if (Vector3.Distance(this.transform.position, Vector3.zero) <= 1000) cam.farClipPlane = 1000; else cam.farClipPlane = 10000;
 				}
 
@@ -283,7 +282,7 @@ public class sctFly : MonoBehaviour {
 
 			// Snapping removes the small float gap so the speed settles instead of hovering near
 			// the target.
-			if (Mathf.Approximately(pfltSpeedTarget, pfltSpeed) == Wantit) pfltSpeed = pfltSpeedTarget;
+			if (Mathf.Approximately(pfltSpeedTarget, pfltSpeed)) pfltSpeed = pfltSpeedTarget;
 
 			if (pfltSpeed != pfltSpeedPrevious) AudioAdjust();
   			pfltSpeedPrevious = pfltSpeed;
@@ -430,15 +429,12 @@ public class sctFly : MonoBehaviour {
 		}
 
 	public virtual void SpeedMatch (float fltSign) {
-		var by1 = 1;
-		var by2 = 0.25f;
-		var by4 = 4;
 		// At target 4 or below, steps are 0.25 for fine control, above that 1, both divided by the
 		// water factor.
-		if (pfltSpeedTarget <= by4) { 
-			pfltSpeedTarget = pfltSpeedTarget + by2 * fltSign / sfltUnderwater;
+		if (pfltSpeedTarget <= 4) { 
+			pfltSpeedTarget = pfltSpeedTarget + 0.25f * fltSign / sfltUnderwater;
 			} else {
-				pfltSpeedTarget = pfltSpeedTarget + by1 * fltSign / sfltUnderwater;
+				pfltSpeedTarget = pfltSpeedTarget + fltSign / sfltUnderwater;
 				}
 		}
 	public virtual void SpeedTest (float fltAdjust) {
@@ -460,7 +456,6 @@ public class sctFly : MonoBehaviour {
 		this.transform.rotation = Quaternion.Slerp(this.transform.rotation, vecRotation, Time.deltaTime * pfltRotateSpeed);
 		}
 	public virtual void Update () {
-		bool Wantit = true;
 		Quaternion qrtLook;
 		float fltYHeading;
 		Vector2 vecMouse;
@@ -475,11 +470,11 @@ public class sctFly : MonoBehaviour {
 
 		else { 
 
-			if (sbooCannotLeave == Wantit) {
+			if (sbooCannotLeave) {
 				sbooCannotLeave = false;
 				StartCoroutine(Audio(false, "Audio/CannotFindYou", 1, false, pstrClip, pfltVolume, pbooLoop));
 				}
-			if (sbooCommitSuicide == Wantit) {
+			if (sbooCommitSuicide) {
 				var random = UnityEngine.Random.Range(0, 6);
 				if (random == 0) {
 					sbooFlierCannotSteer = true;
@@ -488,7 +483,7 @@ public class sctFly : MonoBehaviour {
 				}
 
 			// A forced turn takes effect for this frame only, skipping mouse steering.
-			if (sbooFlierCannotSteer == Wantit) sbooFlierCannotSteer = false;
+			if (sbooFlierCannotSteer) sbooFlierCannotSteer = false;
 			else {
 
 				this.transform.Rotate(-Vector3.right * vecMouse.y * sfltTurnSpeed * Time.deltaTime);
@@ -530,7 +525,7 @@ public class sctFly : MonoBehaviour {
 			svecXYZ = this.transform.position;
 			sfltSpeed = pfltSpeed;
 
-			if (pbooHeadsUp == Wantit) {
+			if (pbooHeadsUp) {
     			// The displayed speed is four times the internal units.
     			sstrFly = "Speed " + ((int)(pfltSpeed * 4));
 			  	sstrFly = sstrFly + " Distance " + ((int)(Mathf.Round(Vector3.Distance(Vector3.zero, this.transform.position))));

@@ -37,9 +37,6 @@ public class sctLight : MonoBehaviour {
 	}
 	
 	public virtual void  FixedUpdate (){
-		// Kept true for comparisons with the GUI flags.
-		bool bTmp = true;
-		
 		// Update light vision.
 		if ( pintVisionSetting != sctGUI.sintVisionSetting ) {
 			pintVisionSetting = sctGUI.sintVisionSetting;
@@ -49,9 +46,9 @@ public class sctLight : MonoBehaviour {
 				// Normal vision
 				case 0: if ( !light.enabled ) light.enabled = true; break;
 				// Dim vision
-				case 1: if ( light.enabled == bTmp ) light.enabled = false; break;
+				case 1: if ( light.enabled ) light.enabled = false; break;
 				// Dark vision
-				case 2: if ( light.enabled == bTmp ) light.enabled = false; break;
+				case 2: if ( light.enabled ) light.enabled = false; break;
 			}
 		}
 		
@@ -67,7 +64,7 @@ public class sctLight : MonoBehaviour {
 		// from here on.
 		if (!pbooNoShadow) {
 			// Performance hit function is called.
-			if ( sctGUI.sbooPerformanceHit == bTmp ) {
+			if ( sctGUI.sbooPerformanceHit ) {
 				// Store shadow settings and disable shadows.
 				if ( !pbooWasPerformanceHit ) {
 					pbooWasPerformanceHit = true;
@@ -79,7 +76,7 @@ public class sctLight : MonoBehaviour {
 				}
 			} else {
 				// Restore shadows.
-				if ( pbooWasPerformanceHit == bTmp ) {
+				if ( pbooWasPerformanceHit ) {
 					pbooWasPerformanceHit = false;
 					light.shadows = pllsLightShadows;
 				}
