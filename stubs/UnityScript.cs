@@ -13,18 +13,10 @@ namespace UnityScript.Lang
 		public object this[int index] => items[index];
 	}
 
-	public static class Extensions
-	{
-		public static int get_length(string s) => s.Length;
-		public static int get_length(System.Array a) => a.Length;
-	}
-
 	public static class UnityBuiltins
 	{
-		public static int parseInt(int value) => value;
 		public static int parseInt(float value) => (int)value;
 		// A string that is not a number gives -1, which names no level.
 		public static int parseInt(string value) => int.TryParse(value, out int result) ? result : -1;
-		public static float parseFloat(int value) => value;
 	}
 }
