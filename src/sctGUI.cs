@@ -800,5 +800,4 @@ public class sctGUI : MonoBehaviour
             RenderSettings.fog = !(RenderSettings.fog);
         }
     }
-
 }

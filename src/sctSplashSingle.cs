@@ -451,7 +451,7 @@ public class sctSplashSingle : UnityEngine.MonoBehaviour {
 	public virtual void FixedUpdate () {
 		// The fade direction follows pbooMusicFade on every call. Closing the story in the middle
 		// of a fade reverses it from the current volume instead of jumping.
-		if (pbooMusicFade ) {
+		if (pbooMusicFade) {
 			if (pausAudio.volume > 0) {
 				// The last step can take the value slightly below zero. The next call then lands
 				// in the else branch and sets it to exactly 0.
@@ -481,7 +481,7 @@ public class sctSplashSingle : UnityEngine.MonoBehaviour {
 		var intX = 0;
 		var strScrollBarLabel = string.Empty;
 
-		if (pbooStory ) {
+		if (pbooStory) {
 			// Window id 1 with OnGUIStory as its content callback. The returned rectangle is
 			// stored back so the window keeps the position that Unity reports.
 			prctStoryBackground = UnityEngine.GUI.Window(1, prctStoryBackground, OnGUIStory, "The story is in three blocks.  Use the mouse scroll wheel or drag the sliders on the right to read.  RIGHT-mouse-click when done with the story.");
